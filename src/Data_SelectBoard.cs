@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Data_SelectBoard : MonoBehaviour
+{
+    public static int prize = 0;
+}
