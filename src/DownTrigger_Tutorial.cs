@@ -1,10 +1,8 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-public class DownTrigger_Tutorial : MonoBehaviour
+public class DownTrigger_Tutorial : DownTriggerScript
 {
-    public static bool IsOnTriggerStay { get; set; }
-
     public GameObject ragd;
     public GameObject character;
     public GameObject canvasTutorial_1;
@@ -21,68 +19,7 @@ public class DownTrigger_Tutorial : MonoBehaviour
     public GameObject buttonLeftRotation;
     public GameObject buttonRightRotation;
 
-    float time_Score;
-
     bool isTutorialOpen;
-
-    void OnTriggerStay(Collider other)
-    {
-        if (other.name == "Wheel_FL"
-            || other.name == "Wheel_FR"
-            || other.name == "Wheel_RL"
-            || other.name == "Wheel_RR"
-            || other.name == "ChelCollider"
-            || other.name == "FrontCollider"
-            || other.name == "BackCollider"
-            )
-        {
-            return;
-        }
-
-        IsOnTriggerStay = true;
-    }
-
-    void OnTriggerEnter(Collider other)
-    {
-        if (other.name == "Wheel_FL"
-            || other.name == "Wheel_FR"
-            || other.name == "Wheel_RL"
-            || other.name == "Wheel_RR"
-            || other.name == "ChelCollider"
-            || other.name == "FrontCollider"
-            || other.name == "BackCollider"
-            )
-        {
-            return;
-        }
-
-        IsOnTriggerStay = true;
-    }
-    
-    void OnTriggerExit(Collider other)
-    {
-        if (other.name == "Wheel_FL"
-            || other.name == "Wheel_FR"
-            || other.name == "Wheel_RL"
-            || other.name == "Wheel_RR"
-            || other.name == "ChelCollider"
-            || other.name == "FrontCollider"
-            || other.name == "BackCollider"
-            )
-        {
-            return;
-        }
-
-        if (time_Score == 0)
-        {
-            time_Score = Time.time;
-        }
-
-        if (Time.time - time_Score >= 0.5)
-        {
-            IsOnTriggerStay = false;
-        }
-    }
 
     void Update()
     {

@@ -31,7 +31,7 @@ public class UserActions_Game : MonoBehaviour
 
 	void _LoadCanvas()
     {
-		CommonData.score = Data_Game.Score;
+		CommonData.score += Data_Game.Score;
 		DataBaseHelper.Save_Score ();
 
         if (CommonData.accessedLevelsCount < 10

@@ -25,4 +25,9 @@ public class UserActions_Start : MonoBehaviour
             SceneManager.LoadScene("SelectLevel");
         }
     }
+
+    public void SelectBoard_Action()
+    {
+        SceneManager.LoadScene("SelectBoard");
+    }
 }
