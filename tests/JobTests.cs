@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -10,7 +11,7 @@ public class JobTests : GameTest
 
     static Quaternion Turn(string name)
     {
-        return GameObject.Find(name) != null ? GameObject.Find(name).transform.rotation : default;
+        return GameObject.Find(name).transform.rotation;
     }
 
     [Fact]
@@ -166,10 +167,12 @@ public class JobTests : GameTest
     public void Level_starts_with_its_goal_time_place_board_and_large_ad()
     {
         Launch(TutorialShown, ("Access Board Count", 3), ("Selected Board", 2));
+        Run("Start_Action");
+        TextWriter console = Console.Out;
         StringWriter output = new StringWriter();
-        System.Console.SetOut(output);
-        string view = Run("Start_Action", "Level1_Action");
-        System.Console.SetOut(new StreamWriter(System.Console.OpenStandardOutput()) { AutoFlush = true });
+        Console.SetOut(output);
+        string view = Run("Level1_Action");
+        Console.SetOut(console);
 
         Assert.Contains("Ad shown: video", output.ToString());
         Assert.Contains("Board 3", view);
@@ -190,7 +193,8 @@ public class JobTests : GameTest
         Run("wait 5");
         int plain = Data_Game.Score - before;
         Run("RightRotation", "wait 5", "RightRotationOff");
-        Assert.True(Data_Game.Score - before - plain > plain + 20);
+        int tricks = Data_Game.Score - before - plain;
+        Assert.True(tricks > plain + 20);
 
         Run("RightRotation", "wait 0.1");
         Assert.NotEqual(new Quaternion(0, 0, 0, 0), Turn("HowerboardCOM"));
@@ -219,7 +223,7 @@ public class JobTests : GameTest
     public void Pause_stops_time_and_resume_goes_on()
     {
         Launch(TutorialShown);
-        Run("Start_Action", "Level1_Action");
+        Run("Start_Action", "Level1_Action", "RightRotation");
         Assert.Contains("Pause canvas", Run("Pause_Action"));
         float time = Time.time;
         int score = Data_Game.Score;
