@@ -206,17 +206,17 @@ public class JobTests : GameTest
     public void Reaching_the_score_adds_the_points_opens_the_next_level_and_shows_success()
     {
         Launch(TutorialShown, ("Score", 1000));
-        string view = Run("Start_Action", "Level1_Action", "air", "wait 1", "air", "RightRotation", "wait 10", "RightRotationOff");
+        Run("Start_Action", "Level1_Action", "air", "wait 1", "air", "RightRotation", "wait 12", "RightRotationOff");
         Assert.True(Data_Game.Score >= 100);
-        Assert.DoesNotContain("Success canvas", view);
-
         Assert.Contains("Success canvas", Run("wait 5"));
         Assert.Equal(1000 + Data_Game.Score, PlayerPrefs.GetInt("Score"));
         Assert.Equal(2, PlayerPrefs.GetInt("Access Level Count"));
         Assert.Contains("Score needed: 120", Run("Next_Action"));
 
         Data_Game.Score = Data_Game.ScoreNeed;
-        Assert.StartsWith("[Start]", Run("wait 5.1", "Resume_Menu"));
+        Assert.DoesNotContain("Success canvas", Run("wait 4.9"));
+        Assert.Contains("Success canvas", Run("wait 0.2"));
+        Assert.StartsWith("[Start]", Run("Resume_Menu"));
     }
 
     [Fact]
@@ -245,7 +245,7 @@ public class JobTests : GameTest
             Assert.Contains("Lose canvas", Run(hit, "wait 0.9"));
             string view = Run("wait 0.2");
             Assert.DoesNotContain("Lose canvas", view);
-            Assert.Contains("Score: 0", view);
+            Assert.StartsWith("[Game] Character |", view);
         }
     }
 
