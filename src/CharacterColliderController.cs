@@ -136,7 +136,7 @@ public class CharacterColliderController : MonoBehaviour
         }
         else if (!IsForwardFlip)
         {
-            gameObject_HowerboardCOM.transform.rotation = new Quaternion(0, 0, 0, 0);
+            gameObject_HowerboardCOM.transform.rotation = Quaternion.identity;
         }
     }
 

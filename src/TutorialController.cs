@@ -92,7 +92,7 @@ public class TutorialController : MonoBehaviour
         }
         else if (!IsForwardFlip)
         {
-            gameObject_HowerboardCOM.transform.rotation = new Quaternion(0, 0, 0, 0);
+            gameObject_HowerboardCOM.transform.rotation = Quaternion.identity;
         }
     }
 

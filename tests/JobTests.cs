@@ -68,10 +68,11 @@ public class JobTests : GameTest
         string view = Run("Start_Action", "TutorialOk1");
         Assert.Contains("Gas", view);
         Assert.DoesNotContain("ForwardFlip", view);
+        Assert.Equal(Quaternion.identity, Turn("HowerboardCOM"));
 
         view = Run("air", "wait 1", "air", "ForwardFlip", "wait 0.5");
         Assert.DoesNotContain("Gas", view);
-        Assert.NotEqual(new Quaternion(0, 0, 0, 1), Turn("Sedan"));
+        Assert.NotEqual(Quaternion.identity, Turn("Sedan"));
 
         Quaternion landed = Turn("Sedan");
         Run("ground", "wait 0.5");
@@ -186,7 +187,7 @@ public class JobTests : GameTest
     {
         Launch(TutorialShown);
         Run("Start_Action", "Level1_Action", "RightRotation", "wait 1");
-        Assert.Equal(new Quaternion(0, 0, 0, 0), Turn("HowerboardCOM"));
+        Assert.Equal(Quaternion.identity, Turn("HowerboardCOM"));
         Run("RightRotationOff", "air", "wait 1", "air");
 
         int before = Data_Game.Score;
@@ -197,7 +198,7 @@ public class JobTests : GameTest
         Assert.True(tricks > plain + 20);
 
         Run("RightRotation", "wait 0.1");
-        Assert.NotEqual(new Quaternion(0, 0, 0, 0), Turn("HowerboardCOM"));
+        Assert.NotEqual(Quaternion.identity, Turn("HowerboardCOM"));
         Run("RightRotationOff", "Jump");
         Assert.Equal(4, GameObject.Find("Character").GetComponent<Rigidbody>().velocity.y);
     }

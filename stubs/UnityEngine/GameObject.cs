@@ -98,7 +98,7 @@ namespace UnityEngine
     public class Transform : Component
     {
         public Vector3 position;
-        public Quaternion rotation = new Quaternion(0, 0, 0, 1);
+        public Quaternion rotation = Quaternion.identity;
 
         /// <summary>Turns the rotation by these angles in degrees, about its own axes.</summary>
         public void Rotate(Vector3 eulers)

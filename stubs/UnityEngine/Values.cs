@@ -50,13 +50,10 @@ namespace UnityEngine
             return new Quaternion(x * sin, y * sin, z * sin, (float)Math.Cos(half));
         }
 
-        /// <summary>A rotation of four zeros counts as no rotation: the engine normalizes it.</summary>
+        public static Quaternion identity => new Quaternion(0, 0, 0, 1);
+
         public static Quaternion operator *(Quaternion a, Quaternion b)
         {
-            if (a.x == 0 && a.y == 0 && a.z == 0 && a.w == 0)
-            {
-                a.w = 1;
-            }
             return new Quaternion(
                 a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
                 a.w * b.y - a.x * b.z + a.y * b.w + a.z * b.x,
