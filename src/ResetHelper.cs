@@ -4,10 +4,10 @@ using UnityEngine.SceneManagement;
 public class ResetHelper : MonoBehaviour
 {
 	/// <summary>
-	/// Statics outlive scene loads, so they are cleared before each round. flag affects only the
-	/// Game case, and unknown scene names do nothing.
+	/// Statics outlive scene loads, so they are cleared before each round. resetSuccess affects only
+	/// the Game case, and unknown scene names do nothing.
 	/// </summary>
-	public static void ResetStatics(string sceneName, bool flag){
+	public static void ResetStatics(string sceneName, bool resetSuccess){
 		// reset static state of the controller for the given scene
 		switch (sceneName) {
 		case "Game":
@@ -15,7 +15,7 @@ public class ResetHelper : MonoBehaviour
 			CharacterColliderController.IsLeftRotating = false;
 			CharacterColliderController.IsForwardFlip = false;
 			CharacterColliderController.IsBackFlip = false;
-			if (flag) {
+			if (resetSuccess) {
 				UserActions_Game.success = false;
 			}
 			CharacterColliderController.scoreThreshold = 0.99f;
